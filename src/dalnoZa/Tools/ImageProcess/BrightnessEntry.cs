@@ -1,0 +1,13 @@
+using dalnoZa.Tools.ImageProcess;
+
+namespace dalnoZa.Tools.ImageProcess
+{
+    public class BrightnessEntry
+    {
+        public void CreateInstance(PhotoViewer photoViewer)
+        {
+            // Modeless, so the caller continues while the brightness window stays open.
+            new Brightness(photoViewer).Show();
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using dalnoZa.Tools.ImageProcess;
+
+namespace dalnoZa.Tools.ImageProcess
+{
+    public class FacebookEntry
+    {
+        public void CreateInstance(string[] files)
+        {
+            // ShowDialog blocks until the share dialog is dismissed.
+            new FbShare(files).ShowDialog();
+        }
+    }
+}

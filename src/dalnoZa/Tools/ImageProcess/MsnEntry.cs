@@ -1,0 +1,13 @@
+using dalnoZa.Tools.ImageProcess;
+
+namespace dalnoZa.Tools.ImageProcess
+{
+    public class MsnEntry
+    {
+        public void CreateInstance(string[] files)
+        {
+            // The caller waits here until the share window is closed.
+            new MsnShareWindow(files).ShowDialog();
+        }
+    }
+}

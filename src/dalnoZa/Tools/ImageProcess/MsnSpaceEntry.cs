@@ -1,0 +1,13 @@
+using dalnoZa.Tools.ImageProcess;
+
+namespace dalnoZa.Tools.ImageProcess
+{
+    public class MsnSpaceEntry
+    {
+        public void CreateInstance(string[] files)
+        {
+            // ShowDialog blocks the caller until the share dialog is closed.
+            new MsnShareSpace(files).ShowDialog();
+        }
+    }
+}
