@@ -7,7 +7,7 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(PhotoViewer photoViewer)
         {
             // Show returns immediately, and the text window stays open beside the viewer.
-            new AddText(photoViewer).Show();
+            new FormTextFont().Show();
         }
     }
 }

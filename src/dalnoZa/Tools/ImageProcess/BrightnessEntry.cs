@@ -7,7 +7,7 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(PhotoViewer photoViewer)
         {
             // Modeless, so the caller continues while the brightness window stays open.
-            new Brightness(photoViewer).Show();
+            new FormBrightnessPage().Show();
         }
     }
 }

@@ -7,7 +7,7 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(PhotoViewer photoViewer)
         {
             // Show is modeless and returns at once, so the window runs alongside the viewer.
-            new ColorRender(photoViewer).Show();
+            new FormColorRenderPage().Show();
         }
     }
 }

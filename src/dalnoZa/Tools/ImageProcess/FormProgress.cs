@@ -2,6 +2,9 @@ using System;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Net;
 
 namespace dalnoZa.Tools.ImageProcess
 {
@@ -24,8 +27,21 @@ namespace dalnoZa.Tools.ImageProcess
 		/// </summary>
 		private void InitializeComponent()
 		{
+			Text = "Sending";
+			ClientSize = new Size(300, 70);
+			progressBar1 = new ProgressBar { Location = new Point(10, 10), Width = 280 };
+			button1 = new Button { Text = "Stop", Location = new Point(215, 40) };
+			timer1 = new Timer();
+			Controls.AddRange(new Control[] { progressBar1, button1 });
+			button1.Click += button1_Click;
+			timer1.Tick += timer1_Tick;
+			Load += FormProgress_Load;
+			FormClosing += FormProgress_FormClosing;
 		}
 		#endregion
+
+        static List<string> File = new List<string>();
+        public string Address;
 
         public FormProgress()
 		{
@@ -48,22 +64,40 @@ namespace dalnoZa.Tools.ImageProcess
 			timer1.Stop();
 		}
 
+        /// <summary>
+        /// Uploads each file to Address + its name, until "Stop" is in the list.
+        /// </summary>
         void doWork()
         {
-            
+            string[] files = File.ToArray();
+            WebClient client = new WebClient();
+            for (int i = 0; i < files.Length && !File.Contains("Stop"); i++)
+            {
+                client.UploadData(Address + Path.GetFileName(files[i]), "POST", System.IO.File.ReadAllBytes(files[i]));
+                UpdateValue(i + 1, files.Length);
+            }
+            Invoke(new EventHandler(FinishSend));
         }
 
 		private void FormProgress_Load(object sender, System.EventArgs e)
 		{
+			new System.Threading.Thread(doWork) { IsBackground = true }.Start();
 		}
 
 		private void FinishSend( object sender , EventArgs e )
 		{
-		   
+			Close();
 		}
 
 		public void UpdateValue(int i, int length)
 		{
+			if (InvokeRequired)
+			{
+				Invoke(new MethodInvoker(delegate { UpdateValue(i, length); }));
+				return;
+			}
+			progressBar1.Maximum = length;
+			progressBar1.Value = i;
 		}
 
         /// <summary>

@@ -23,6 +23,23 @@ namespace dalnoZa.Tools.ImageProcess
 		/// </summary>
 		private void InitializeComponent()
 		{
+			Text = "Red Eye";
+			ClientSize = new Size(300, 110);
+			comboBoxColor = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Location = new Point(10, 10), Width = 120 };
+			trackBarValue = new TrackBar { Maximum = 100, TickStyle = TickStyle.None, Location = new Point(140, 10), Width = 150 };
+			buttonOk = new Button { Text = "OK", Location = new Point(10, 70) };
+			buttonApply = new Button { Text = "Apply", Location = new Point(100, 70) };
+			buttonCancel = new Button { Text = "Cancel", Location = new Point(190, 70) };
+			timer1 = new Timer();
+			Controls.AddRange(new Control[] { comboBoxColor, trackBarValue, buttonOk, buttonApply, buttonCancel });
+			Load += FormRedEye_Load;
+			FormClosed += FormRedEye_FormClosed;
+			comboBoxColor.SelectedIndexChanged += comboBoxColor_SelectedIndexChanged;
+			buttonOk.Click += buttonOk_Click;
+			buttonApply.Click += buttonApply_Click;
+			buttonCancel.Click += buttonCancel_Click;
+			timer1.Tick += timer1_Tick;
+			trackBarValue.MouseUp += trackBarValue_MouseUp;
 		}
 		#endregion
 
@@ -35,6 +52,11 @@ namespace dalnoZa.Tools.ImageProcess
 			InitializeComponent();
 
 		}
+
+		CRectTrackerCS TestRubberBand;
+		Bitmap now_pixel_window;
+		string _ActiveColor = "Black";
+		int DefaultRedEyeTolerance;
 
 		public void SetPhotoViewer( PhotoViewer _photoviewer , CRectTrackerCS _TestRubberBand )
 		{
@@ -175,6 +197,25 @@ namespace dalnoZa.Tools.ImageProcess
 			Cursor = Cursors.Arrow;
 			pShape.AddUndoInformation( DrawContext.PhotoShopFile.ActiveLayerIndex );
 			
+		}
+
+		/// <summary>
+		/// SeelctImage becomes now_pixel_window with each pixel whose red exceeds the larger of its
+		/// green and blue by more than RedeyeThreshold * 255 in the chosen colour; it is drawn at the selection.
+		/// </summary>
+		private void Proplit()
+		{
+			Bitmap image = (Bitmap)now_pixel_window.Clone();
+			Color color = Color.FromName((string)comboBoxColor.SelectedItem);
+			for ( int x = 0 ; x < image.Width ; x++ )
+				for ( int y = 0 ; y < image.Height ; y++ )
+				{
+					Color pixel = image.GetPixel(x, y);
+					if ( pixel.R - Math.Max(pixel.G, pixel.B) > DrawContext.RedeyeThreshold * 255 )
+						image.SetPixel(x, y, color);
+				}
+			DrawContext.SeelctImage = image;
+			DrawContext.DrawDestinationImage(image, TestRubberBand.TrackerRect);
 		}
 
 		private void trackBarValue_MouseUp(object sender, MouseEventArgs e)

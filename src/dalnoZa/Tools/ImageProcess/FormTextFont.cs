@@ -85,6 +85,7 @@ namespace dalnoZa.Tools.ImageProcess
         }
 
         public bool AddText = true;
+        public Color Color = Color.Black;
         /// <summary>
         /// Redraws the text preview over the selected area. It does nothing until there is a draw
         /// context, a photo and some text, so an empty box never builds a font or bitmap.

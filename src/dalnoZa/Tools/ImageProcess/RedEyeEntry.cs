@@ -7,7 +7,9 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(PhotoViewer photoViewer)
         {
             // Show returns at once, so repeated calls open separate windows.
-            new RedEye(photoViewer).Show();
+            FormRedEye redEye = new FormRedEye();
+            redEye.SetPhotoViewer(photoViewer, photoViewer.TestRubberBand);
+            redEye.Show();
         }
     }
 }
