@@ -33,9 +33,11 @@ namespace dalnoZa.Tools.ImageProcess
 
         protected virtual void buttonSend_Click(object sender, EventArgs e)
         {
-            FormProgress progress = new FormProgress(files);
-            progress.Address = ConfigurationManager.AppSettings["ShareAddress"] + service + Uri.EscapeDataString(textBoxName.Text) + "/";
-            progress.ShowDialog();
+            using (FormProgress progress = new FormProgress(files))
+            {
+                progress.Address = ConfigurationManager.AppSettings["ShareAddress"] + service + Uri.EscapeDataString(textBoxName.Text) + "/";
+                progress.ShowDialog();
+            }
             Close();
         }
     }
