@@ -267,7 +267,6 @@ public class JobTests
         Field<List<string>>(progress, "File").Add("Stop");
         progress.Address = "http://localhost:18080/stop/";
         progress.ShowDialog();
-        progress.Dispose();
         Assert.False(Directory.Exists(Path.Combine(outbox, "stop")));
     }
 

@@ -203,7 +203,8 @@ namespace dalnoZa.Tools.ImageProcess
 
 		protected override void Dispose( bool disposing )
 		{
-            globalUtilities.CleanUpControlCollection(this.Controls);
+            if (disposing)
+                globalUtilities.CleanUpControlCollection(this.Controls);
 			base.Dispose( disposing );
 		}
 	}
