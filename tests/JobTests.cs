@@ -142,12 +142,13 @@ public class JobTests
         TbAction main = Start(Photo("render.png", Color.Gray, Color.Gray));
         Menu(main, "Color Render");
         FormColorRenderPage page = Open<FormColorRenderPage>();
-        Field<NumericUpDown>(page, "mNUDRed").Value = 204;
+        Field<NumericUpDown>(page, "mNUDRed").Text = "-";
+        Field<NumericUpDown>(page, "mNUDRed").Value = 0;
         Field<NumericUpDown>(page, "mNUDGreen").Value = 0;
-        Field<NumericUpDown>(page, "mNUDBlue").Value = 255;
+        Field<NumericUpDown>(page, "mNUDBlue").Text = "300";
         Field<NumericUpDown>(page, "mNUDAlpha").Value = 40;
         Click(page, "buttonOk");
-        Near(158, 77, 179, Pixel(5, 5));
+        Near(77, 77, 179, Pixel(5, 5));
         main.Close();
     }
 
@@ -181,6 +182,8 @@ public class JobTests
         Menu(main, "Add Text");
         FormTextFont text = Open<FormTextFont>();
         Field<TextBox>(text, "textBox1").Text = "Hello";
+        Field<ComboBox>(text, "comboFontSize").SelectedIndex = -1;
+        Field<ComboBox>(text, "comboFontSize").SelectedIndex = 1;
         Click(text, "buttonOk");
         Assert.True(Dark(first.Contains) > 0);
         Assert.Equal(0, Dark(point => !first.Contains(point)));

@@ -8,7 +8,8 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(string[] files, Form form)
         {
             // Modal, so CreateInstance returns only after the e-mail dialog closes.
-            new GmailEmail(files).ShowDialog();
+            using (GmailEmail email = new GmailEmail(files))
+                email.ShowDialog();
         }
     }
 }

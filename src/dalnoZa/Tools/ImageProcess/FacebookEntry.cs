@@ -7,7 +7,8 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(string[] files)
         {
             // ShowDialog blocks until the share dialog is dismissed.
-            new FbShare(files).ShowDialog();
+            using (FbShare share = new FbShare(files))
+                share.ShowDialog();
         }
     }
 }

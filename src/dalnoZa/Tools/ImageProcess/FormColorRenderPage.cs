@@ -20,15 +20,15 @@ namespace dalnoZa.Tools.ImageProcess
 		}
 
 		/// <summary>
-		/// IsContinue is reset before every run. The overlay is skipped when the red channel or
-		/// alpha is zero. Alpha 0-100 becomes a 0-1 factor, for example 40 gives 0.4.
+		/// IsContinue is reset before every run. The overlay is skipped when alpha is zero.
+		/// Alpha 0-100 becomes a 0-1 factor, for example 40 gives 0.4.
 		/// </summary>
 		private void PerformAction()
 		{
             IsContinue = true;
 			FuncColorRenderd funcColorRend = delegate()
 			{
-                if ((this.Color.R != 0) && (myColorWheel.Alpha != 0) && IsContinue)
+                if ((myColorWheel.Alpha != 0) && IsContinue)
 				    this.Overlay( this.Color ,(float)myColorWheel.Alpha/100);
 			};
 			PerfromAction( funcColorRend );
@@ -128,12 +128,13 @@ namespace dalnoZa.Tools.ImageProcess
 		private void HandleTextChanged(object sender, EventArgs e)
 		{
 			NumericUpDown nud = ((NumericUpDown)sender);
-			// An empty box counts as 0. Any other text that is not an integer makes int.Parse
-			// throw.
+			// An empty box counts as 0. Other text that is not an integer is left as it is, and a
+			// number out of range is held to the box's limits.
+			int value;
 			if (nud.Text == "")
 				nud.Value = 0;
-			else
-				nud.Value = int.Parse(nud.Text);
+			else if (int.TryParse(nud.Text, out value))
+				nud.Value = Math.Max(nud.Minimum, Math.Min(nud.Maximum, value));
 		}
 		/// <summary>
 		/// The handler is detached so a programmatic update is not parsed back from the text.

@@ -99,9 +99,12 @@ namespace dalnoZa.Tools.ImageProcess
             if (textBox1.Text.Length == 0)
                 return;
 
-            // Throws if the size text is not a number. The style index maps onto FontStyle, where
+            // Stops unless the size is a positive number. The style index maps onto FontStyle, where
             // 0 is Regular, 1 is Bold and 2 is Italic, matching the three style buttons.
-            Font = new Font(comboFont.Text, (float)Convert.ToDouble(comboFontSize.Text),
+            double size;
+            if (!double.TryParse(comboFontSize.Text, out size) || size <= 0)
+                return;
+            Font = new Font(comboFont.Text, (float)size,
                 (FontStyle)comboStyle.SelectedIndex);
 
             Size SSize = TextRenderer.MeasureText(textBox1.Text, Font);
@@ -114,7 +117,8 @@ namespace dalnoZa.Tools.ImageProcess
             G.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             G.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             G.CompositingQuality = System.Drawing.Drawing2D.CompositingQuality.GammaCorrected;
-            G.DrawString(textBox1.Text, Font, new SolidBrush(Color), new RectangleF(0, 0, SSize.Width, SSize.Height));
+            using (SolidBrush brush = new SolidBrush(Color))
+                G.DrawString(textBox1.Text, Font, brush, new RectangleF(0, 0, SSize.Width, SSize.Height));
             G.Dispose();
             // The pixel format is saved here and put back after drawing, so the preview leaves it
             // as it was.
@@ -123,6 +127,7 @@ namespace dalnoZa.Tools.ImageProcess
             {
                 DrawContext.DrawDestinationImage(testImage, DrawContext.TestRubberBand.TrackerRect);
             }
+            testImage.Dispose();
 
             DrawContext.PixelFormat = S;
         }

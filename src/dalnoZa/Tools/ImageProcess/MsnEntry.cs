@@ -7,7 +7,8 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(string[] files)
         {
             // The caller waits here until the share window is closed.
-            new MsnShareWindow(files).ShowDialog();
+            using (MsnShareWindow share = new MsnShareWindow(files))
+                share.ShowDialog();
         }
     }
 }

@@ -7,7 +7,8 @@ namespace dalnoZa.Tools.ImageProcess
         public void CreateInstance(string[] files)
         {
             // ShowDialog blocks the caller until the share dialog is closed.
-            new MsnShareSpace(files).ShowDialog();
+            using (MsnShareSpace share = new MsnShareSpace(files))
+                share.ShowDialog();
         }
     }
 }
