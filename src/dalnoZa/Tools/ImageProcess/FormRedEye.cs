@@ -121,7 +121,7 @@ namespace dalnoZa.Tools.ImageProcess
 		{
             if (now_pixel_window == null)
                 return;
-            Proplit();
+            RemoveRedEye();
             DrawContext.DrawDestinationImage(DrawContext.SeelctImage, TestRubberBand.TrackerRect);	
 			
 		}
@@ -147,7 +147,7 @@ namespace dalnoZa.Tools.ImageProcess
             double threshold = (double)trackBarValue.Value / (double)trackBarValue.Maximum ;
 
 	
-			Proplit();
+			RemoveRedEye();
 		    DrawContext.RedeyeThreshold = threshold;
 
 			// The selection is re-cut from OriginImage at the tracker rectangle before the second
@@ -157,7 +157,7 @@ namespace dalnoZa.Tools.ImageProcess
 				TestRubberBand.TrackerRect.Width , TestRubberBand.TrackerRect.Height )
 				, DrawContext.PixelFormat);
 
-			Proplit();
+			RemoveRedEye();
 			Cursor = Cursors.Arrow;
 			// Undo is recorded for the active layer only after both passes.
 			pShape.AddUndoInformation( DrawContext.PhotoShopFile.ActiveLayerIndex );
@@ -181,7 +181,7 @@ namespace dalnoZa.Tools.ImageProcess
 			Cursor = Cursors.WaitCursor;
             double threshold = (double)trackBarValue.Value / (double)trackBarValue.Maximum ;
 
-            Proplit();
+            RemoveRedEye();
             DrawContext.RedeyeThreshold = threshold;
 
 			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(
@@ -194,7 +194,7 @@ namespace dalnoZa.Tools.ImageProcess
               new Rectangle(0, 0, DrawContext.PhotoFrame.photoImage.Width, DrawContext.PhotoFrame.photoImage.Height),
               DrawContext.PixelFormat);	
 
-			Proplit();
+			RemoveRedEye();
 			Cursor = Cursors.Arrow;
 			pShape.AddUndoInformation( DrawContext.PhotoShopFile.ActiveLayerIndex );
 			
@@ -204,7 +204,7 @@ namespace dalnoZa.Tools.ImageProcess
 		/// SeelctImage becomes now_pixel_window with each pixel whose red exceeds the larger of its
 		/// green and blue by more than RedeyeThreshold * 255 in the chosen colour; it is drawn at the selection.
 		/// </summary>
-		private void Proplit()
+		private void RemoveRedEye()
 		{
 			Bitmap image = (Bitmap)now_pixel_window.Clone();
 			Color color = Color.FromName((string)comboBoxColor.SelectedItem);
