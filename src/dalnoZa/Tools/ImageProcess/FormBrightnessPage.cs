@@ -23,9 +23,9 @@ namespace dalnoZa.Tools.ImageProcess
         {
             FuncBrightness func = delegate()
             {
-                this.AdjustBrightness((int)BrightnessTrackBar.Value,
-                    (float)(float)ContrastTrackBar.Value / (float)100, (float)GammaTrackBar.Value/(float)100,
-                    (float)SaturationTrackBar.Value/(float)100, (float)HueTrackBar.Value);
+                this.AdjustBrightness(BrightnessTrackBar.Value,
+                    ContrastTrackBar.Value / 100f, GammaTrackBar.Value / 100f,
+                    SaturationTrackBar.Value / 100f, HueTrackBar.Value);
             };
             PerfromAction(func);  
         }

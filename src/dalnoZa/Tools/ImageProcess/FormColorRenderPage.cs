@@ -121,7 +121,7 @@ namespace dalnoZa.Tools.ImageProcess
 			RefreshValue(mNUDRed, RGB.Red);
 			RefreshValue(mNUDGreen, RGB.Green);
 			RefreshValue(mNUDBlue, RGB.Blue);
-			RefreshValue(mNUDAlpha, (int)myColorWheel.Alpha);
+			RefreshValue(mNUDAlpha, myColorWheel.Alpha);
 
 			m_bInUpdate = false;
 		}

@@ -98,10 +98,7 @@ namespace dalnoZa.Tools.ImageProcess
                 {
                 // Copies the selected area in the context's pixel format. UpdateShow does nothing
                 // until this copy exists, so without a context there is no preview.
-                now_pixel_window = DrawContext.SeelctImage.Clone(
-                        new Rectangle(TestRubberBand.TrackerRect.X, TestRubberBand.TrackerRect.Y,
-                        TestRubberBand.TrackerRect.Width, TestRubberBand.TrackerRect.Height)
-                    , DrawContext.PixelFormat);
+                now_pixel_window = DrawContext.SeelctImage.Clone(TestRubberBand.TrackerRect, DrawContext.PixelFormat);
 
                 // The threshold is stored as a 0-1 fraction. For example, 0.4 with a maximum of
                 // 100 sets the bar to 40.
@@ -144,7 +141,7 @@ namespace dalnoZa.Tools.ImageProcess
             tbaction.LLPLFwWB();
 			Cursor = Cursors.WaitCursor;
             // Reverse of the load mapping: 40 of 100 gives 0.4.
-            double threshold = (double)trackBarValue.Value / (double)trackBarValue.Maximum ;
+            double threshold = (double)trackBarValue.Value / trackBarValue.Maximum ;
 
 	
 			RemoveRedEye();
@@ -152,10 +149,7 @@ namespace dalnoZa.Tools.ImageProcess
 
 			// The selection is re-cut from OriginImage at the tracker rectangle before the second
 			// pass.
-			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(
-				new Rectangle( TestRubberBand.TrackerRect.X ,TestRubberBand.TrackerRect.Y ,
-				TestRubberBand.TrackerRect.Width , TestRubberBand.TrackerRect.Height )
-				, DrawContext.PixelFormat);
+			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(TestRubberBand.TrackerRect, DrawContext.PixelFormat);
 
 			RemoveRedEye();
 			Cursor = Cursors.Arrow;
@@ -179,15 +173,12 @@ namespace dalnoZa.Tools.ImageProcess
             if ((DrawContext == null) || (now_pixel_window == null))
                 return;
 			Cursor = Cursors.WaitCursor;
-            double threshold = (double)trackBarValue.Value / (double)trackBarValue.Maximum ;
+            double threshold = (double)trackBarValue.Value / trackBarValue.Maximum ;
 
             RemoveRedEye();
             DrawContext.RedeyeThreshold = threshold;
 
-			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(
-				new Rectangle( TestRubberBand.TrackerRect.X ,TestRubberBand.TrackerRect.Y ,
-				TestRubberBand.TrackerRect.Width , TestRubberBand.TrackerRect.Height )
-				, DrawContext.PixelFormat);
+			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(TestRubberBand.TrackerRect, DrawContext.PixelFormat);
             // OriginImage becomes a full-size copy of the current photo, so the next apply starts
             // from this result.
             DrawContext.OriginImage = DrawContext.PhotoFrame.photoImage.Clone(

@@ -51,8 +51,7 @@ namespace dalnoZa.Tools.ImageProcess
             // Lists every installed family. The entry matching the form's current font is
             // selected. If none matches, the selection is left unchanged.
             comboFont.Items.Clear();
-            FontFamily[] fonts = FontFamily.Families;
-            foreach (FontFamily f in fonts)
+            foreach (FontFamily f in FontFamily.Families)
             {
                 comboFont.Items.Add(f.Name);
                 if (f.Name == Font.FontFamily.Name)
@@ -108,7 +107,6 @@ namespace dalnoZa.Tools.ImageProcess
                 (FontStyle)comboStyle.SelectedIndex);
 
             Size SSize = TextRenderer.MeasureText(textBox1.Text, Font);
-            ImageHandler imagehandler = new ImageHandler();
             // The bitmap is 100 px larger each way than the measured text. For example, 120x30
             // text gives a 220x130 bitmap. The text is drawn only into the top-left measured area.
             Image testImage = new Bitmap(SSize.Width + 100, SSize.Height + 100);

@@ -10,8 +10,4 @@ namespace dalnoZa.Tools.ImageProcess
                 controls[i].Dispose();
         }
     }
-
-    public class ImageHandler
-    {
-    }
 }
