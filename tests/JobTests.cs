@@ -124,7 +124,7 @@ public class JobTests
     [Fact]
     public void BrightnessMovesPixelsByBrightnessAndContrast()
     {
-        TbAction main = Start(Photo("brightness.png", Color.FromArgb(100, 150, 200), Color.FromArgb(40, 60, 80)));
+        TbAction main = Start(Photo("brightness.png", Color.FromArgb(100, 150, 200), Color.FromArgb(10, 60, 80)));
         Menu(main, "Brightness");
         FormBrightnessPage page = Open<FormBrightnessPage>();
         Field<NumericUpDown>(page, "numericBrightness").Value = 20;
@@ -132,7 +132,7 @@ public class JobTests
         Click(page, "buttonOk");
         // 1.5 * (c - 127.5) + 127.5 + 20
         Near(106, 181, 255, Pixel(5, 5));
-        Near(16, 46, 76, Pixel(150, 5));
+        Near(0, 46, 76, Pixel(150, 5));
         main.Close();
     }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
 
 namespace dalnoZa.Tools.ImageProcess
 {
@@ -54,14 +53,23 @@ namespace dalnoZa.Tools.ImageProcess
                 new float[] { 0, 0, 0, 1, 0 }, new float[] { red, green, blue, 0, 1 } };
         }
 
+        /// <summary>
+        /// Each channel (0..1) becomes its matrix product held to 0..1, raised to gamma; alpha is kept.
+        /// Worked out here, as libgdiplus turns results below 0 into bright values.
+        /// </summary>
         protected void ApplyColorMatrix(float[][] matrix, float gamma)
         {
             Bitmap photo = DrawContext.PhotoFrame.photoImage, result = new Bitmap(photo.Width, photo.Height, DrawContext.PixelFormat);
-            ImageAttributes attributes = new ImageAttributes();
-            attributes.SetColorMatrix(new ColorMatrix(matrix));
-            attributes.SetGamma(gamma);
-            using (Graphics g = Graphics.FromImage(result))
-                g.DrawImage(photo, new Rectangle(Point.Empty, photo.Size), 0, 0, photo.Width, photo.Height, GraphicsUnit.Pixel, attributes);
+            int[] channel = new int[3];
+            for (int x = 0; x < photo.Width; x++)
+                for (int y = 0; y < photo.Height; y++)
+                {
+                    Color pixel = photo.GetPixel(x, y);
+                    for (int i = 0; i < 3; i++)
+                        channel[i] = (int)Math.Round(255 * Math.Pow(Math.Max(0, Math.Min(1,
+                            (pixel.R * matrix[0][i] + pixel.G * matrix[1][i] + pixel.B * matrix[2][i]) / 255 + matrix[4][i])), gamma));
+                    result.SetPixel(x, y, Color.FromArgb(pixel.A, channel[0], channel[1], channel[2]));
+                }
             DrawContext.Show(result);
         }
     }
