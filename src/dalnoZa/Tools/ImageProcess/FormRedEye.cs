@@ -181,9 +181,7 @@ namespace dalnoZa.Tools.ImageProcess
 			DrawContext.SeelctImage = DrawContext.OriginImage.Clone(TestRubberBand.TrackerRect, DrawContext.PixelFormat);
             // OriginImage becomes a full-size copy of the current photo, so the next apply starts
             // from this result.
-            DrawContext.OriginImage = DrawContext.PhotoFrame.photoImage.Clone(
-              new Rectangle(0, 0, DrawContext.PhotoFrame.photoImage.Width, DrawContext.PhotoFrame.photoImage.Height),
-              DrawContext.PixelFormat);	
+            DrawContext.OriginImage = DrawContext.Copy(DrawContext.PhotoFrame.photoImage);
 
 			RemoveRedEye();
 			Cursor = Cursors.Arrow;
